@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class LanguageManager : MonoBehaviour
+{
+    // The index of the player's language.
+    public static int selectedLanguage;
+}
