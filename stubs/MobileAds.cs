@@ -45,9 +45,10 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request)
         {
-            if (string.IsNullOrEmpty(MobileAds.appId) || string.IsNullOrEmpty(adUnitId))
+            string problem = string.IsNullOrEmpty(adUnitId) ? "No ad unit ID" : string.IsNullOrEmpty(MobileAds.appId) ? "Mobile Ads is not initialized" : null;
+            if (problem != null)
             {
-                OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = string.IsNullOrEmpty(adUnitId) ? "No ad unit ID" : "Mobile Ads is not initialized" });
+                OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = problem });
             }
             else
             {
