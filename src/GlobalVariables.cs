@@ -713,7 +713,7 @@ public class GlobalVariables : MonoBehaviour
 	public void SetVersionCode (string code)
 	{
 		if (code.Length > 4) {
-			gameVersionCode = int.Parse (code.Substring (6, 2));
+			gameVersionCode = int.Parse (code.Substring (code.Length - 2, 2));
 		} else {
 			gameVersionCode = int.Parse (code) % 1000;
 		}

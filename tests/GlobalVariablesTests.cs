@@ -124,6 +124,8 @@ public class GlobalVariablesTests : GameTest
 
         global.SetVersionCode("20171025");
         Assert.Equal(25, GlobalVariables.gameVersionCode);
+        global.SetVersionCode("10031");
+        Assert.Equal(31, GlobalVariables.gameVersionCode);
         global.SetVersionCode("1012");
         Assert.Equal(12, GlobalVariables.gameVersionCode);
 
