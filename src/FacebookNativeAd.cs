@@ -134,6 +134,7 @@ public class FacebookNativeAd : MonoBehaviour
 
             zenvirixAdTitle.text = CrossPromotion.Instance.crossPromotionData[currentLevelGroup].appNameTranslations[LanguageManager.selectedLanguage];
             zenvirixAdIcon.texture = CrossPromotion.Instance.crossPromotionData[currentLevelGroup].appIcon;
+            zenvirixAdIcon.color = new Color(1, 1, 1, 1);
             zenvirixAdURL = CrossPromotion.Instance.crossPromotionData[currentLevelGroup].link;
         }
     }
