@@ -332,10 +332,10 @@ public class GlobalVariables : MonoBehaviour
 		coinsInappValues [2] = int.Parse (doc.SelectSingleNode ("levelstarspoints/inapps").Attributes ["large"].Value);
 		hasInapps = bool.Parse (doc.SelectSingleNode ("levelstarspoints/inapps").Attributes ["hasInapps"].Value);
 
-		string[] tempOkva = doc.SelectSingleNode ("levelstarspoints/hiddenobjectnumberbydifficulty").Attributes ["value"].Value.Split (',');
+		string[] hiddenObjectNumbers = doc.SelectSingleNode ("levelstarspoints/hiddenobjectnumberbydifficulty").Attributes ["value"].Value.Split (',');
 		for(int i = 0; i < hiddenObjectsByDifficulty.Length; i++)
 		{
-			hiddenObjectsByDifficulty [i] = int.Parse (tempOkva [i]);
+			hiddenObjectsByDifficulty [i] = int.Parse (hiddenObjectNumbers [i]);
 		}
 		if (!PlayerPrefs.HasKey ("Coins")) {
 			coins = int.Parse (doc.SelectSingleNode ("levelstarspoints/startcoinsnumber").Attributes ["value"].Value);
