@@ -123,19 +123,19 @@ public class FacebookNativeAd : MonoBehaviour
 
     public void SetDefaultAdParameters()
     {
-        int currentLevelGroup = 0;
+        int promotionIndex = 0;
 
         // With no CrossPromotion instance, the previous title, icon and URL stay in place.
         if(CrossPromotion.Instance != null)
         {
             // Range with ints excludes the maximum, so the index runs from 0 to Count - 1. This
             // expects at least one promotion entry.
-            currentLevelGroup = UnityEngine.Random.Range(0, CrossPromotion.Instance.crossPromotionData.Count);
+            promotionIndex = UnityEngine.Random.Range(0, CrossPromotion.Instance.crossPromotionData.Count);
 
-            zenvirixAdTitle.text = CrossPromotion.Instance.crossPromotionData[currentLevelGroup].appNameTranslations[LanguageManager.selectedLanguage];
-            zenvirixAdIcon.texture = CrossPromotion.Instance.crossPromotionData[currentLevelGroup].appIcon;
+            zenvirixAdTitle.text = CrossPromotion.Instance.crossPromotionData[promotionIndex].appNameTranslations[LanguageManager.selectedLanguage];
+            zenvirixAdIcon.texture = CrossPromotion.Instance.crossPromotionData[promotionIndex].appIcon;
             zenvirixAdIcon.color = new Color(1, 1, 1, 1);
-            zenvirixAdURL = CrossPromotion.Instance.crossPromotionData[currentLevelGroup].link;
+            zenvirixAdURL = CrossPromotion.Instance.crossPromotionData[promotionIndex].link;
         }
     }
 
@@ -172,10 +172,10 @@ public class FacebookNativeAd : MonoBehaviour
         title.text = nativeAd.GetHeadlineText();
         callToAction.text = nativeAd.GetCallToActionText();
 
-        Texture2D forChoiceTexture = nativeAd.GetAdChoicesLogoTexture();
-        if (forChoiceTexture != null)
+        Texture2D adChoicesTexture = nativeAd.GetAdChoicesLogoTexture();
+        if (adChoicesTexture != null)
         {
-            adChoiceIcon.sprite = Sprite.Create(forChoiceTexture, new Rect(0, 0, forChoiceTexture.width, forChoiceTexture.height), new Vector2(0.5f, 0.5f));
+            adChoiceIcon.sprite = Sprite.Create(adChoicesTexture, new Rect(0, 0, adChoicesTexture.width, adChoicesTexture.height), new Vector2(0.5f, 0.5f));
         }
 
         nativeAdLoadedOnce = true;
@@ -269,14 +269,14 @@ public class FacebookNativeAd : MonoBehaviour
     
     public void LoadAdWithDelay(float delay)
     {
-        StartCoroutine(LoadadWithDelayCoroutine(delay));
+        StartCoroutine(LoadAdWithDelayCoroutine(delay));
     }
 
     /// <summary>
     /// Loads the AD after a certain amount of time.
     /// </summary>
     /// <returns>The AD with delay coroutine.</returns>
-    private IEnumerator LoadadWithDelayCoroutine(float delay)
+    private IEnumerator LoadAdWithDelayCoroutine(float delay)
     {
         // WaitForSeconds uses scaled time. The coroutine stops if this object is disabled before
         // the delay ends.
